@@ -169,6 +169,13 @@ public class General : MonoBehaviour
             FailLevel();
         }
 
+        // Once the rope centre has pulled the filler to 90 (100 %) the level is won; the end flag
+        // inside CompleteLevel keeps the unlock and the coins to one payment.
+        if(Distance_Filler.value >= 90)
+        {
+            CompleteLevel();
+        }
+
         // The percentage divides by 90, so a Distance_Filler value of 45 reads as 50.00 % and 90
         // reads as 100.00 %. The value shown is the one set on the previous frame, because the
         // filler is updated further down in this method.
