@@ -60,7 +60,7 @@ public static class Host
                 GameObject.FindGameObjectWithTag(w[1]).transform.position = new Vector3(F(w[2]), F(w[3]), F(w[4]));
                 break;
             case "pinch":
-                Input.touches = new[] { Touch(0, 0), Touch(100 + F(w[1]), F(w[1])) };
+                Input.touches = new[] { Touch(0, 0), Touch(2000 + F(w[1]), F(w[1])) };
                 Engine.Frame();
                 Input.touches = new Touch[0];
                 return;
