@@ -23,6 +23,7 @@ public abstract class Game : IDisposable
         MainMenu_Script.levelNo = 0;
         MainMenu_Script.isNotInitialStart = false;
         General.Next = false;
+        General.Instance = null;
         Loading.showInter = false;
         Time.timeScale = 1;
         AudioListener.pause = false;
