@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -65,11 +66,9 @@ public abstract class Game : IDisposable
         return Obj(name).activeInHierarchy;
     }
 
-    protected static T Script<T>() where T : Component
+    protected static Text Text(string name)
     {
-        foreach (GameObject g in Engine.objects)
-            if (g.GetComponent<T>() != null) return g.GetComponent<T>();
-        return null;
+        return Obj(name).GetComponent<Text>();
     }
 
     protected static string Scene()
@@ -82,7 +81,7 @@ public abstract class Game : IDisposable
     {
         if (level > 1) PlayerPrefs.SetInt("level" + level, 1);
         Run("click Level" + level.ToString("00") + "Function", "wait 3.1", "park 5.5", "wait 0.1");
-        return Script<General>();
+        return Host.Find<General>(null);
     }
 
     /// <summary>The match of player p against opponent o at a level, opened as the stop bar opens it.</summary>
@@ -95,6 +94,6 @@ public abstract class Game : IDisposable
         Engine.Frame();
         Obj("General_Script").SetActive(true);
         Engine.Frame();
-        return Script<General>();
+        return Host.Find<General>(null);
     }
 }

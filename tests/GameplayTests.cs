@@ -4,11 +4,6 @@ using Xunit;
 
 public class GameplayTests : Game
 {
-    static Text Text(string name)
-    {
-        return Obj(name).GetComponent<Text>();
-    }
-
     [Fact]
     public void TheChosenTractorStartsAtASpawnPointWithTheCameraTrailingIt()
     {
@@ -17,8 +12,8 @@ public class GameplayTests : Game
         GameObject tractor = Obj("vehicles[2]");
         Assert.True(tractor.activeSelf);
         Assert.False(Obj("vehicles[0]").activeSelf);
-        Assert.Contains(Script<Initilization_Script>().points, p => p.transform.position.Equals(tractor.transform.position));
-        Assert.Same(tractor.transform, Script<SmoothFollowCSharp>().target);
+        Assert.Contains(Host.Find<Initilization_Script>(null).points, p => p.transform.position.Equals(tractor.transform.position));
+        Assert.Same(tractor.transform, Host.Find<SmoothFollowCSharp>(null).target);
         Run("wait 5");
         Assert.InRange(Vector3.Distance(Obj("RccCamera").transform.position, tractor.transform.position), 11, 11.3f);
         Run("pinch 100");

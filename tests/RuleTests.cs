@@ -87,7 +87,7 @@ public class RuleTests : Game
         PlayerPrefs.SetInt("tcost", 1000);
         PlayerPrefs.SetInt("money", 5000);
         Run("click Player_previous_Function", "click UpgradeFunction");
-        Assert.Equal("2500", Obj("Horse_Power").GetComponent<Text>().text);
+        Assert.Equal("2500", Text("Horse_Power").text);
         Run("click UpgradeFunction");
         Assert.Equal(1150, PlayerPrefs.GetInt("tractor_power"));
         Assert.Equal(4000, PlayerPrefs.GetInt("money"));

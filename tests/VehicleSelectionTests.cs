@@ -9,11 +9,6 @@ public class VehicleSelectionTests : Game
         Run("click CustomLevelFunction");
     }
 
-    static string Text(string name)
-    {
-        return Obj(name).GetComponent<Text>().text;
-    }
-
     static bool Interactable(string name)
     {
         return Obj(name).GetComponent<Button>().interactable;
@@ -28,13 +23,13 @@ public class VehicleSelectionTests : Game
         Run("click Player_previous_Function");
         Assert.True(Shown("Player_Vehicle[3]"));
         Assert.False(Shown("Player_Vehicle[0]"));
-        Assert.Equal("1000 $", Text("car_price"));
+        Assert.Equal("1000 $", Text("car_price").text);
         Run("click Player_next_Function", "click Player_next_Function");
         Assert.True(Shown("Player_Vehicle[1]"));
-        Assert.Equal("250 $", Text("car_price"));
-        Assert.Equal("1350", Text("Horse_Power"));
-        Assert.Equal("70 $", Text("ug"));
-        Assert.Equal("0", Text("Money"));
+        Assert.Equal("250 $", Text("car_price").text);
+        Assert.Equal("1350", Text("Horse_Power").text);
+        Assert.Equal("70 $", Text("ug").text);
+        Assert.Equal("0", Text("Money").text);
         Assert.False(Interactable("Player_Next_Button"));
         Assert.True(Shown("Buy_button"));
     }
@@ -60,8 +55,8 @@ public class VehicleSelectionTests : Game
     {
         PlayerPrefs.SetInt("money", 1000);
         Run("click UpgradeFunction");
-        Assert.Equal("1360", Text("Horse_Power"));
-        Assert.Equal("80 $", Text("ug"));
+        Assert.Equal("1360", Text("Horse_Power").text);
+        Assert.Equal("80 $", Text("ug").text);
         Assert.Equal(930, PlayerPrefs.GetInt("money"));
         Run("click UpgradeFunction");
         Assert.Equal(20, PlayerPrefs.GetInt("tractor_power"));
