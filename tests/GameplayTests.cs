@@ -39,7 +39,6 @@ public class GameplayTests : Game
     public void TheMatchSetsUpTheCombosPowers()
     {
         PlayerPrefs.SetInt("tractor_power", 40);
-        PlayerPrefs.SetInt("level4", 1);
         General general = Play(4);
         Assert.True(Shown("Levels_Combo[3]"));
         Assert.Same(Obj("Levels_Combo[3] player").GetComponent<Rigidbody>(), general.PlayerVehicle);
