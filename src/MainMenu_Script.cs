@@ -105,6 +105,7 @@ public class MainMenu_Script : MonoBehaviour
         // Quality defaults to level 0, which has its own tick; only 0, 2 and 5 light a tick.
         if (PlayerPrefs.HasKey("quality"))
         {
+            QualitySettings.SetQualityLevel(PlayerPrefs.GetInt("quality"));
             ChangeQualityTick(PlayerPrefs.GetInt("quality"));
         }
         else
@@ -174,8 +175,8 @@ public class MainMenu_Script : MonoBehaviour
         // Volume and quality are saved only when leaving settings, so closing the app elsewhere
         // keeps the earlier values.
         PlayerPrefs.SetFloat("volume", volume.value);
-        // Saves the engine's current level, so it matches the tick only when one of the three
-        // buttons set it.
+        // Saves the engine's current level, so it matches the tick once Start or one of the three
+        // buttons has set it.
         PlayerPrefs.SetInt("quality", QualitySettings.GetQualityLevel());
 
         BackToMenu();

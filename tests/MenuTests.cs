@@ -29,6 +29,9 @@ public class MenuTests : Game
         Assert.Equal(0.4f, AudioListener.volume);
         Assert.True(Obj("ticks[2]").activeSelf);
         Assert.False(Obj("ticks[0]").activeSelf);
+        Assert.Equal(5, QualitySettings.GetQualityLevel());
+        Run("click SettingsFunction", "click SettingsBackFunction");
+        Assert.Equal(5, PlayerPrefs.GetInt("quality"));
     }
 
     [Fact]
