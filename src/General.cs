@@ -158,8 +158,11 @@ public class General : MonoBehaviour
     {
 
         // With Time.timeScale at 0 the deltaTime is 0, so the level timer stops while paused or
-        // after a win or loss.
-        LevelTimer -= Time.deltaTime;
+        // after a win or loss. It runs only once StartGameFunction has started the match.
+        if(start == true)
+        {
+            LevelTimer -= Time.deltaTime;
+        }
         levelTime.text = LevelTimer.ToString("F1");
         
         // This check runs every frame once the timer reaches zero, so FailLevel is called again on

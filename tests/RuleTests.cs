@@ -140,7 +140,7 @@ public class RuleTests : Game
         Assert.Equal(Color.green, general.PercentageDistance.color);
         Printed();
         general.LevelTimer = 0.01f;
-        Run("wait 0.1", "move c 0 0 95", "wait 0.1");
+        Run("click StartGameFunction", "wait 0.1", "move c 0 0 95", "wait 0.1");
         Assert.True(Shown("FailPanel"));
         Assert.True(Shown("CompletePanel"));
         Assert.Equal(1, Count("show video ad"));
