@@ -481,7 +481,7 @@ public void vehicle_Next_Function() {
                     noMoneyUI.SetActive(true);
                     // Shows the warning for 2 seconds; the method name string must match
                     // HideNotEnoughMoneyPanel exactly for Invoke to find it.
-                    Invoke("HideNotEnoughMoneyPanel", 2f);
+                    Invoke("HideNotEnoughMoneyPanel", noMoneyTime);
                 }
             }
             if (playerInt == 3)
@@ -497,7 +497,7 @@ public void vehicle_Next_Function() {
                 else
                 {
                     noMoneyUI.SetActive(true);
-                    Invoke("HideNotEnoughMoneyPanel", 2f);
+                    Invoke("HideNotEnoughMoneyPanel", noMoneyTime);
                 }
             }
             if (playerInt == 4)
@@ -513,7 +513,7 @@ public void vehicle_Next_Function() {
                 else
                 {
                     noMoneyUI.SetActive(true);
-                    Invoke("HideNotEnoughMoneyPanel", 2f);
+                    Invoke("HideNotEnoughMoneyPanel", noMoneyTime);
                 }
             }
         
